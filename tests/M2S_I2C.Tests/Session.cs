@@ -31,6 +31,7 @@ namespace M2S_I2C.Tests
 
         public Session()
         {
+            // As Application.Run does, so that the port search's worker reports on this thread.
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Form = new Form1();
             timer.Interval = 50;
