@@ -166,19 +166,16 @@ namespace M2S_I2C
         private void Status_DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
         {
 
-            // Runs on a thread-pool thread raised by SerialPort and drains everything waiting, so
-            // bBuffer holds all bytes seen so far.
-            while (serialPort1.BytesToRead > 0)
+            // Runs on a thread-pool thread raised by SerialPort and takes the status byte alone,
+            // once, so the data bytes that may follow it in the same burst stay in the port for
+            // the data handler.
+            if (bBuffer.Count == 0 && serialPort1.BytesToRead > 0)
             {
                 bBuffer.Add((byte)serialPort1.ReadByte());
-            }
 
-            // The status reply is one byte, so processing is posted only when exactly one byte has
-            // collected. BeginInvoke moves the work to the UI thread, where controls and message
-            // boxes must be touched; bBuffer is emptied there after the status is handled, not on
-            // this serial thread.
-            if (bBuffer.Count == 1 && bBuffer != null)
-            {
+                // BeginInvoke moves the work to the UI thread, where controls and message boxes
+                // must be touched; bBuffer is emptied there after the status is handled, not on
+                // this serial thread.
                 bBufferbk.Add(bBuffer[0]);
                 this.BeginInvoke(new EventHandler(
                                                   delegate
@@ -245,6 +242,8 @@ namespace M2S_I2C
                     case "S":
                         serialPort1.DataReceived -= new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
                         serialPort1.DataReceived += new SerialDataReceivedEventHandler(R_DataReceivedHandler);
+                        // Data that came with the status raises no further event, so it is taken now.
+                        R_DataReceivedHandler(serialPort1, null);
                         toolStripStatusLabel1.Text = "Data Read Successful";
                         break;
 
@@ -284,6 +283,7 @@ namespace M2S_I2C
                     case "S":
                         serialPort1.DataReceived -= new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
                         serialPort1.DataReceived += new SerialDataReceivedEventHandler(WR_DataReceivedHandler);
+                        WR_DataReceivedHandler(serialPort1, null);
                         toolStripStatusLabel1.Text = "Data Write-Read Successful";
                         break;
 
@@ -874,6 +874,14 @@ namespace M2S_I2C
 
             //Command code
             serialPort1.DiscardInBuffer();
+            // The flag is set and the status handler attached before the frame goes out, so the
+            // status byte, however soon it comes, finds them and Status_ProcessBuffer takes the
+            // write branch. Slave_Address_validation detached every handler, so this += leaves
+            // exactly one status handler. The two -= lines keep the data handlers off.
+            write = true;
+            serialPort1.DataReceived += new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
+            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(R_DataReceivedHandler);
+            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(WR_DataReceivedHandler); 
             try
             {
                 serialPort1.Write(i2c_type);
@@ -924,13 +932,6 @@ namespace M2S_I2C
                 MessageBox.Show(T.Message, " Write Error!");
                 return;
             }
-            // The flag is set before the status handler is attached so Status_ProcessBuffer takes
-            // the write branch. Slave_Address_validation detached every handler, so this += leaves
-            // exactly one status handler. The two -= lines keep the data handlers off.
-            write = true;
-            serialPort1.DataReceived += new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
-            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(R_DataReceivedHandler);
-            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(WR_DataReceivedHandler); 
         }
 
        
@@ -974,6 +975,10 @@ namespace M2S_I2C
 
             //Command code
             serialPort1.DiscardInBuffer();
+            read = true;
+            serialPort1.DataReceived += new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
+            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(R_DataReceivedHandler);
+            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(WR_DataReceivedHandler);
             try
             {
                 serialPort1.Write(i2c_type);
@@ -1013,11 +1018,6 @@ namespace M2S_I2C
                 MessageBox.Show(T.Message, " Write Error!");
                 return;
             }
-
-            read = true;
-            serialPort1.DataReceived += new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
-            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(R_DataReceivedHandler);
-            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(WR_DataReceivedHandler);
         }
 
         //********************* Write-Read Data ********************
@@ -1066,6 +1066,10 @@ namespace M2S_I2C
 
             //Command code
             serialPort1.DiscardInBuffer();
+            write_read = true;
+            serialPort1.DataReceived += new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
+            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(R_DataReceivedHandler);
+            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(WR_DataReceivedHandler);
             try
             {
                 serialPort1.Write(i2c_type);
@@ -1130,10 +1134,6 @@ namespace M2S_I2C
                 MessageBox.Show(T.Message, " Write Error!");
                 return;
             }
-            write_read = true;
-            serialPort1.DataReceived += new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
-            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(R_DataReceivedHandler);
-            serialPort1.DataReceived -= new SerialDataReceivedEventHandler(WR_DataReceivedHandler);
         }
         /// <summary>
         /// Returns 1 after showing a message when the address is empty, not hex or reserved, and 0
@@ -1169,6 +1169,10 @@ namespace M2S_I2C
             serialPort1.DataReceived -= new SerialDataReceivedEventHandler(R_DataReceivedHandler);
             serialPort1.DataReceived -= new SerialDataReceivedEventHandler(Status_DataReceivedHandler);
             serialPort1.DataReceived -= new SerialDataReceivedEventHandler(WR_DataReceivedHandler);
+            // A transaction whose status never came leaves its flag set; the new one starts clear.
+            write = false;
+            read = false;
+            write_read = false;
             return 0;
         }
 
@@ -1279,7 +1283,11 @@ namespace M2S_I2C
             else
             {
                 frm.Close();
-                Disconnect.Text = "Disconnect";
+                // With no port found nothing is connected, and the button stays Connect.
+                if (com_configured)
+                {
+                    Disconnect.Text = "Disconnect";
+                }
                 
             }
         }
@@ -1380,9 +1388,14 @@ namespace M2S_I2C
                 }
                 else
                 {
-                    toolStripStatusLabel1.Font = new Font("verdana", 8, FontStyle.Regular);
-                    toolStripStatusLabel1.ForeColor = System.Drawing.SystemColors.ControlText;
-                    toolStripStatusLabel1.Text = "Connected : " + COM_Description + " - " + BaudRate; 
+                    // This is the worker's thread, so the status label is changed on the UI thread.
+                    this.Invoke(new EventHandler(
+                                                  delegate
+                                                  {
+                                                      toolStripStatusLabel1.Font = new Font("verdana", 8, FontStyle.Regular);
+                                                      toolStripStatusLabel1.ForeColor = System.Drawing.SystemColors.ControlText;
+                                                      toolStripStatusLabel1.Text = "Connected : " + COM_Description + " - " + BaudRate; 
+                                                  }));
 
                     // com_configured gates every command button.
                     com_configured = true; 

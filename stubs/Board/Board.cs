@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 
 namespace Board
 {
@@ -113,16 +112,15 @@ namespace Board
             {
                 slave.Data = written;
             }
-            Send('S');
+            // The status byte and the data bytes go out in one burst.
+            List<byte> data = new List<byte>(new byte[] { (byte)'S' });
             if (reads)
             {
-                // The program takes a status byte only when it arrives alone.
-                Thread.Sleep(200);
-                List<byte> data = new List<byte>(written);
+                data.AddRange(written);
                 data.AddRange(slave.Read(readCount));
-                output.Write(data.ToArray(), 0, data.Count);
-                output.Flush();
             }
+            output.Write(data.ToArray(), 0, data.Count);
+            output.Flush();
         }
 
         static int ReadCount()

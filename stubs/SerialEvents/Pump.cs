@@ -1,7 +1,8 @@
 // Stand-in for Windows' serial event thread: Mono never raises SerialPort.DataReceived on Linux.
 // Main takes the program's path, starts the pump and calls the program's entry point. The pump,
-// a background thread, raises DataReceived every 10 ms for each open form's SerialPort that is
-// open with bytes waiting, through Mono's internal SerialPort.OnDataReceived.
+// a background thread, looks every 10 ms at each open form's SerialPort and, as Windows raises
+// it only when bytes arrive, raises DataReceived through Mono's internal SerialPort.OnDataReceived
+// when more bytes wait than after its last look.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,17 +44,24 @@ namespace SerialEvents
             const BindingFlags Hidden = BindingFlags.Instance | BindingFlags.NonPublic;
             MethodInfo raise = typeof(SerialPort).GetMethod("OnDataReceived", Hidden, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
             object[] chars = { typeof(SerialDataReceivedEventArgs).GetConstructor(Hidden, null, new[] { typeof(SerialData) }, null).Invoke(new object[] { SerialData.Chars }) };
+            Dictionary<SerialPort, int> seen = new Dictionary<SerialPort, int>();
             while (true)
             {
                 Thread.Sleep(10);
+                // A port that was closed since is forgotten, and counts from none when reopened.
+                Dictionary<SerialPort, int> last = seen;
+                seen = new Dictionary<SerialPort, int>();
                 foreach (SerialPort port in OpenPorts())
                 {
                     try
                     {
-                        if (port.IsOpen && port.BytesToRead > 0)
+                        int before;
+                        last.TryGetValue(port, out before);
+                        if (port.IsOpen && port.BytesToRead > before)
                         {
                             raise.Invoke(port, chars);
                         }
+                        seen[port] = port.BytesToRead;
                     }
                     catch (Exception e)
                     {

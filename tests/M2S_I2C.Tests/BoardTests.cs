@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,7 +13,14 @@ namespace M2S_I2C.Tests
         {
             using (Session session = new Session())
             {
+                // The port search runs on a worker, but controls are changed on the window's thread.
+                List<int> threads = new List<int>();
+                session.Find<StatusStrip>("statusStrip1").Items[0].TextChanged += delegate
+                {
+                    threads.Add(Thread.CurrentThread.ManagedThreadId);
+                };
                 session.Connect();
+                Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);
                 Assert.Equal("Disconnect", session.Find<Button>("Disconnect").Text);
                 session.Click("Disconnect");
                 Assert.Equal("COM Port Disconnected", session.Status);
