@@ -78,7 +78,6 @@ namespace M2S_I2C
         //*********************** For All the Controls ***********************                
         public void Form1_Load(object sender, EventArgs e)
         {
-            Process process = new Process();
             ToolTip toolTip1 = new ToolTip();
 
             // Set up the delays for the ToolTip.
