@@ -540,10 +540,9 @@ namespace M2S_I2C
 
             //Command Code
             serialPort1.DiscardInBuffer();
-            byte[] ByteArray = new byte[1];
             // Validation has rewritten the text to two hex digits, so this yields exactly one
             // byte; it must stay after MSS_Address_validation.
-            ByteArray = StringToByteArray(MSS_S_Address.Text);
+            byte[] ByteArray = StringToByteArray(MSS_S_Address.Text);
 
             serialPort1.DiscardInBuffer();
             try
@@ -746,8 +745,7 @@ namespace M2S_I2C
 
             //Command Code
             serialPort1.DiscardInBuffer();
-            byte[] ByteArray = new byte[1];
-            ByteArray = StringToByteArray(Core_Slave_Address.Text);
+            byte[] ByteArray = StringToByteArray(Core_Slave_Address.Text);
 
             serialPort1.DiscardInBuffer();
             try
@@ -892,8 +890,7 @@ namespace M2S_I2C
             }
 
             //Slave Address
-            byte[] ByteArray = new byte[1];
-            ByteArray = StringToByteArray(Slave_Address.Text);
+            byte[] ByteArray = StringToByteArray(Slave_Address.Text);
             try
             {
                 serialPort1.Write(ByteArray, 0, 1);
@@ -906,12 +903,11 @@ namespace M2S_I2C
 
             //No. of bytes to be sent
             int length = Write_Data.TextLength;
-            byte[] ByteArray1 = new byte[2];
             // BitConverter gives four little-endian bytes and only the low two are sent. The
             // 1..1024 limit keeps the count within 16 bits, e.g. 5 becomes 05 00 and 1024 becomes
             // 00 04. The count is in characters, which matches the bytes sent because the port's
             // default ASCII encoding writes each character as one byte.
-            ByteArray1 = System.BitConverter.GetBytes(length);
+            byte[] ByteArray1 = System.BitConverter.GetBytes(length);
             try
             {
                 serialPort1.Write(ByteArray1, 0, 2);
@@ -989,8 +985,7 @@ namespace M2S_I2C
             }
 
             //Slave Address
-            byte[] ByteArray = new byte[1];
-            ByteArray = StringToByteArray(Slave_Address.Text);
+            byte[] ByteArray = StringToByteArray(Slave_Address.Text);
             try
             {
                 serialPort1.Write(ByteArray, 0, 1);
@@ -1006,8 +1001,7 @@ namespace M2S_I2C
             // Stored before the command goes out, since R_DataReceivedHandler compares the
             // collected count with it.
             read_size = length;
-            byte[] ByteArray1 = new byte[2];
-            ByteArray1 = System.BitConverter.GetBytes(length);
+            byte[] ByteArray1 = System.BitConverter.GetBytes(length);
             try
             {
                 serialPort1.Write(ByteArray1, 0, 2);
@@ -1080,8 +1074,7 @@ namespace M2S_I2C
             }
 
             //Slave Address
-            byte[] ByteArray = new byte[1];
-            ByteArray = StringToByteArray(Slave_Address.Text);
+            byte[] ByteArray = StringToByteArray(Slave_Address.Text);
             try
             {
                 serialPort1.Write(ByteArray, 0, 1);
@@ -1094,8 +1087,7 @@ namespace M2S_I2C
 
             //write data count
             int length = Write_Data.TextLength;
-            byte[] ByteArray1 = new byte[2];
-            ByteArray1 = System.BitConverter.GetBytes(length);
+            byte[] ByteArray1 = System.BitConverter.GetBytes(length);
             try
             {
                 serialPort1.Write(ByteArray1, 0, 2);
@@ -1111,8 +1103,7 @@ namespace M2S_I2C
             // The data handler waits for the write count plus the read count: 10 characters
             // written and 4 bytes requested make write_read_size 14.
             write_read_size = length + length1;
-            byte[] ByteArray2 = new byte[2];
-            ByteArray2 = System.BitConverter.GetBytes(length1);
+            byte[] ByteArray2 = System.BitConverter.GetBytes(length1);
             try
             {
                 serialPort1.Write(ByteArray2, 0, 2);
