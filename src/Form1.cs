@@ -997,7 +997,7 @@ namespace M2S_I2C
             }
 
             //No. of bytes to be read
-            int length = int.Parse(NByteRead.Text.ToString());
+            int length = int.Parse(NByteRead.Text);
             // Stored before the command goes out, since R_DataReceivedHandler compares the
             // collected count with it.
             read_size = length;
@@ -1099,7 +1099,7 @@ namespace M2S_I2C
             }
 
             //No. of bytes to be read
-            int length1 = int.Parse(NByteRead.Text.ToString());
+            int length1 = int.Parse(NByteRead.Text);
             // The data handler waits for the write count plus the read count: 10 characters
             // written and 4 bytes requested make write_read_size 14.
             write_read_size = length + length1;
