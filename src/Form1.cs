@@ -1299,8 +1299,7 @@ namespace M2S_I2C
             }
 
             string[] PortNames = SerialPort.GetPortNames();
-            string BAUD = "115200";
-            Int32 BaudRate = Int32.Parse(BAUD);
+            Int32 BaudRate = 115200;
             serialPort1.BaudRate = BaudRate;
             serialPort1.DataBits = 8;
             serialPort1.Parity = System.IO.Ports.Parity.None;
